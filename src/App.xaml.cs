@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace SLPatchCalculator
+{
+    /// <summary>
+    /// Logique d'interaction pour App.xaml
+    /// </summary>
+    public partial class App : Application
+    {
+    }
+}
