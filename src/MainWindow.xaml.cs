@@ -99,9 +99,7 @@ namespace SLPatchCalculator
                 Er = Double.Parse(ErTXT.Text);
                 
 
-                    // Zero passes this test; f0 = 0 makes W infinite and the outputs non-numeric
-                    // instead of raising an exception.
-                    if ((f0 >= 0) & (H >= 0) & (Er >= 0))
+                    if ((f0 > 0) & (H > 0) & (Er >= 0))
                     {
                         // Input is read in GHz and mm, while PatchCalc works in Hz and metres.
                         f0 *= 1E9;
