@@ -67,8 +67,8 @@ namespace SLPatchCalculator
         //Fermer l'application
         private void CloseApp_Click(object sender, RoutedEventArgs e)
         {
-            // Ends the process at once with exit code 1.
-            Environment.Exit(1);
+            // Termine le processus aussitôt avec le code de sortie 0.
+            Environment.Exit(0);
         }
         //Reset des champ d'entrée et de sortie
         private void NewCalcBtn_Click(object sender, RoutedEventArgs e)
