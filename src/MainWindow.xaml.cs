@@ -84,7 +84,7 @@ namespace SLPatchCalculator
         }
 
         //Calcul
-        private void CalulateBtn_Click(object sender, RoutedEventArgs e)
+        private void CalculateBtn_Click(object sender, RoutedEventArgs e)
         {
 
             Wlabel.Content = "";
